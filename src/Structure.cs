@@ -392,9 +392,8 @@ namespace DjvuBookmarker
 
                     //предыдущий узел, для которого имеются дочерние элементы.
                     int idPrevWithChildrens = idSelected - 1;
-                    // The stop is > 1, so index 0 is never checked. The search can end at index 1
-                    // or 0 whether or not that entry has children.
-                    for (; idPrevWithChildrens > 1; idPrevWithChildrens--)
+                    // The search ends at the first sibling, whether or not that entry has children.
+                    for (; idPrevWithChildrens > 0; idPrevWithChildrens--)
                     {
                         if (parentChildrenNodes[idPrevWithChildrens].Nodes.Count > 0)
                             break;
