@@ -82,14 +82,20 @@ namespace Aga.Controls.Tree
             }
 
             /// <summary>
-            /// A node that has a parent leaves it first; both models hear of the move only once it
-            /// is done, so the node is never seen detached.
+            /// A node that has a parent leaves it first, so adding a node to its own parent moves it
+            /// to the end. Both models hear of the move only once it is done, so the node is never
+            /// seen detached.
             /// </summary>
             protected override void InsertItem(int index, Node item)
             {
                 Node oldParent = item._parent;
                 if (oldParent != null)
-                    ((NodeCollection)oldParent.Nodes).Items.Remove(item);
+                {
+                    int oldIndex = oldParent.Nodes.IndexOf(item);
+                    ((NodeCollection)oldParent.Nodes).Items.RemoveAt(oldIndex);
+                    if (oldParent == _owner && oldIndex < index)
+                        index--;
+                }
                 base.InsertItem(index, item);
                 item._parent = _owner;
                 if (oldParent != null && oldParent.GetRoot() != _owner.GetRoot())

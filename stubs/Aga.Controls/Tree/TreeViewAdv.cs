@@ -231,7 +231,7 @@ namespace Aga.Controls.Tree
         {
             Flush();
             TreeNodeAdv node = SelectedNode;
-            if (editor.EditEnabled && node != null && node.Native != null)
+            if (editor.EditEnabled && node != null && node.Native != null && IsHandleCreated)
             {
                 _editor = editor;
                 LabelEdit = true;

@@ -1,0 +1,7 @@
+namespace DjvuBookmarker
+{
+    /// <summary>
+    /// Interface languages; English comes first, because the neutral resources are English.
+    /// </summary>
+    public enum Languages { English, Russian }
+}
