@@ -106,7 +106,7 @@ namespace DjvuBookmarker
          {
             // Closing here still passes through mainForm_FormClosing and its quit prompt.
             case ImportChoice.NoChoice:
-               this.Close();
+               this.BeginInvoke(new MethodInvoker(this.Close));
                return;
             case ImportChoice.New:
                CreateNew();
@@ -734,8 +734,8 @@ namespace DjvuBookmarker
 
             // StartViewDjvu reads openFileDialog1.FileName, so it must run before that dialog is
             // reused.
-            StartViewDjvu();
             EnableTools();
+            StartViewDjvu();
          }
       }
 
@@ -1362,7 +1362,7 @@ namespace DjvuBookmarker
 
          if (e.Control)
          {
-            switch (e.KeyValue)
+            switch ((int)e.KeyCode)
             {
                case (int)Keys.Oemplus:
                   _textEditor.SetPageNumber();
@@ -1486,8 +1486,8 @@ namespace DjvuBookmarker
                   _viewStatus = ViewStatus.TreeDjvu;
                }
 
-               StartViewDjvu();
                EnableTools();
+               StartViewDjvu();
             }
          }
          catch { }

@@ -40,7 +40,7 @@ namespace Aga.Controls.Tree
         private readonly Dictionary<Node, TreeNodeAdv> _nodes = new Dictionary<Node, TreeNodeAdv>();
         private readonly List<TreeNodeAdv> _selection = new List<TreeNodeAdv>();
         private int _updateCount;
-        private bool _dirty, _posted, _selectionChanged, _syncing;
+        private bool _dirty, _posted, _selectionChanged, _syncing, _commandKey;
         private TreeNodeAdv _scrollTarget;
         private NodeTextBox _editor;
 
@@ -328,14 +328,14 @@ namespace Aga.Controls.Tree
         protected override void OnAfterExpand(TreeViewEventArgs e)
         {
             base.OnAfterExpand(e);
-            if (!_syncing)
+            if (!_syncing && !_commandKey)
                 ((TreeNodeAdv)e.Node.Tag).Expand();
         }
 
         protected override void OnAfterCollapse(TreeViewEventArgs e)
         {
             base.OnAfterCollapse(e);
-            if (!_syncing)
+            if (!_syncing && !_commandKey)
                 ((TreeNodeAdv)e.Node.Tag).Collapse();
         }
 
@@ -345,7 +345,11 @@ namespace Aga.Controls.Tree
         protected override void OnAfterSelect(TreeViewEventArgs e)
         {
             base.OnAfterSelect(e);
-            if (!_syncing && MouseButtons == MouseButtons.None && e.Node != null)
+            if (_syncing || _commandKey || e.Node == null)
+                return;
+            if (e.Action == TreeViewAction.ByMouse)
+                SyncNativeSelection();
+            else
                 SelectedNode = (TreeNodeAdv)e.Node.Tag;
         }
 
@@ -380,9 +384,24 @@ namespace Aga.Controls.Tree
                 NodeMouseClick(this, new TreeNodeAdvMouseEventArgs(node));
         }
 
+        /// <summary>
+        /// Alt with an arrow is an outline command for KeyDown, not a move between controls.
+        /// </summary>
+        protected override bool IsInputKey(Keys keyData)
+        {
+            return base.IsInputKey(keyData & ~Keys.Alt);
+        }
+
+        /// <summary>
+        /// The WinForms tree moves its own selection before it raises KeyDown. Keys with Ctrl or
+        /// Alt are the program's commands, so they leave the selection and expansion as they were.
+        /// </summary>
         protected override void OnKeyDown(KeyEventArgs e)
         {
+            _commandKey = e.Control || e.Alt;
             base.OnKeyDown(e);
+            _commandKey = false;
+            SyncNativeSelection();
             if (e.KeyCode == Keys.F2 && NodeControls.Count > 0)
                 NodeControls[0].BeginEdit();
         }
