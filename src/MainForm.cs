@@ -50,6 +50,8 @@ namespace DjvuBookmarker
       public MainForm()
       {
          InitializeComponent();
+         // Mono sizes a ToolStripTextBox to its text, whatever its Size.
+         tbDjvuPageNumber.TextBox.MinimumSize = new Size(50, 0);
          _locale = new Locale();
          _resources = new System.ComponentModel.ComponentResourceManager(this.GetType());
          // cbErrorsFilterSelectedIndex starts at 0, so this first selection does not trigger a
