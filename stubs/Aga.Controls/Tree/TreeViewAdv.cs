@@ -42,6 +42,7 @@ namespace Aga.Controls.Tree
         private int _updateCount;
         private bool _dirty, _posted, _selectionChanged, _syncing, _commandKey;
         private TreeNodeAdv _scrollTarget;
+        private MouseButtons _held;
         private NodeTextBox _editor;
 
         public TreeViewAdv()
@@ -382,6 +383,23 @@ namespace Aga.Controls.Tree
             base.OnNodeMouseClick(e);
             if (NodeMouseClick != null)
                 NodeMouseClick(this, new TreeNodeAdvMouseEventArgs(node));
+        }
+
+        /// <summary>
+        /// Mono names every held button in a press; MouseDown names the one just pressed, so a
+        /// chord of two buttons reads as WinForms gives it.
+        /// </summary>
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            MouseButtons pressed = e.Button & ~_held;
+            _held = e.Button;
+            base.OnMouseDown(new MouseEventArgs(pressed, e.Clicks, e.X, e.Y, e.Delta));
+        }
+
+        protected override void OnMouseUp(MouseEventArgs e)
+        {
+            _held = MouseButtons.None;
+            base.OnMouseUp(e);
         }
 
         /// <summary>
