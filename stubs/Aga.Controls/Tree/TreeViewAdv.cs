@@ -299,6 +299,7 @@ namespace Aga.Controls.Tree
 
         /// <summary>
         /// Selected nodes are drawn highlighted; the WinForms selection follows SelectedNode.
+        /// Selecting a WinForms node opens its parents, so one inside a collapsed node is left out.
         /// </summary>
         private void PaintNode(TreeNodeAdv node)
         {
@@ -312,6 +313,9 @@ namespace Aga.Controls.Tree
         private void SyncNativeSelection()
         {
             TreeNode native = SelectedNode == null ? null : SelectedNode.Native;
+            for (TreeNodeAdv parent = SelectedNode == null ? null : SelectedNode.Parent; parent != null; parent = parent.Parent)
+                if (!parent.IsExpanded)
+                    native = null;
             if (!_dirty && base.SelectedNode != native)
             {
                 _syncing = true;
