@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Windows.Forms;
 using Aga.Controls.Tree;
 using Xunit;
 
@@ -24,12 +25,12 @@ namespace DjvuBookmarker.Tests
          return string.Join(" ", nodes.Cast<MyNode>().Select(n => n.Text + " " + n.DjvuPage + (n.Nodes.Count > 0 ? " (" + Describe(n.Nodes) + ")" : "")));
       }
 
-      [Fact]
-      public void OutlineComesBackFromTheDocument()
+      /// <summary>
+      /// Makes book.djvu of three blank 16x16 bitonal pages (2 bytes a row) in dir.
+      /// </summary>
+      static string MakeBook(string dir)
       {
-         string dir = Path.Combine(Path.GetTempPath(), "djvu test " + Path.GetRandomFileName());
          Directory.CreateDirectory(dir);
-         // Three blank 16x16 bitonal pages, 2 bytes a row.
          byte[] pbm = Encoding.ASCII.GetBytes("P4\n16 16\n").Concat(new byte[32]).ToArray();
          for (int i = 1; i <= 3; i++)
          {
@@ -37,7 +38,14 @@ namespace DjvuBookmarker.Tests
             Run(dir, "cjb2", "p" + i + ".pbm p" + i + ".djvu");
          }
          Run(dir, "djvm", "-c book.djvu p1.djvu p2.djvu p3.djvu");
-         string book = Path.Combine(dir, "book.djvu");
+         return Path.Combine(dir, "book.djvu");
+      }
+
+      [Fact]
+      public void OutlineComesBackFromTheDocument()
+      {
+         string dir = Path.Combine(Path.GetTempPath(), "djvu test " + Path.GetRandomFileName());
+         string book = MakeBook(dir);
          Directory.CreateDirectory(Console.GetAppDataDir());
          Assert.Equal("", Console.ExtractBookmarks(book));
 
@@ -60,10 +68,35 @@ namespace DjvuBookmarker.Tests
          Assert.Equal("3", Console.GetDjvuPagesCount(book));
 
          Console.CreateTempDir();
-         using (Image page = Image.FromFile(Console.GetTifPage(book, 2)))
-            Assert.Equal(16, page.Width);
+         // The square page fits the height of a 600 x 800 pane and is centred across it.
+         PictureBox picture = new PictureBox();
+         Picture.Show(600, 800, Console.GetTifPage(book, 2), picture, true);
+         Assert.Equal(new Rectangle(100, 0, 600, 600), picture.Bounds);
          Console.ClearAllTiff();
          Console.DeleteTempDir();
+         Directory.Delete(dir, true);
+      }
+
+      /// <summary>
+      /// A DjVu file picked for the text view's preview: the page count shows, and + stops at the
+      /// last page. (A form that was never shown lays out no preview pane, so nothing is drawn.)
+      /// </summary>
+      [Fact]
+      public void PreviewShowsPagesWithinTheDocument()
+      {
+         string dir = Path.Combine(Path.GetTempPath(), "djvu preview " + Path.GetRandomFileName());
+         using (MainForm form = new MainForm())
+         {
+            Reach.Field<OpenFileDialog>(form, "openFileDialog1").FileName = MakeBook(dir);
+            Reach.SetField(form, "_viewStatus", ViewStatus.TextDjvu);
+            Reach.Field<ToolStripButton>(form, "chShowPreview").Checked = false;
+            Reach.Call(form, "EnableTools");
+            Reach.Call(form, "StartViewDjvu");
+            Assert.Equal("/ 3", Reach.Field<ToolStripLabel>(form, "lblDjvuPagesCount").Text);
+            for (int i = 0; i < 3; i++)
+               Reach.Call(form, "Add");
+            Assert.Equal("3", Reach.Field<ToolStripTextBox>(form, "tbDjvuPageNumber").Text);
+         }
          Directory.Delete(dir, true);
       }
    }

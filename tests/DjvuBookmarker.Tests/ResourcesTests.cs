@@ -39,22 +39,25 @@ namespace DjvuBookmarker.Tests
          {
             using (MainForm form = new MainForm())
             {
-               Locale locale = Reach.Field<Locale>(form, "_locale");
                ToolStripMenuItem create = Reach.Field<ToolStripMenuItem>(form, "miCreate");
                ToolStripButton remove = Reach.Field<ToolStripButton>(form, "btnRemove");
                ComboBox filter = Reach.Field<ComboBox>(form, "cbErrorsFilter");
 
-               locale.Language = Languages.Russian;
-               Reach.Call(form, "Translate");
+               Label about = Reach.Field<Label>(Reach.Field<About>(form, "_frmAbout"), "lblDescription");
+               // As mainForm_Load leaves it after the start dialog.
+               Reach.Call(form, "UpdateLocale");
+
+               Reach.Call(form, "miRussian_Click", null, System.EventArgs.Empty);
                Assert.Equal("Создать", create.Text);
                Assert.Equal("Удалить (Del)", remove.ToolTipText);
                Assert.Equal("Страница меньше предыдущей", filter.Items[3]);
+               Assert.StartsWith("Создание", about.Text);
 
-               locale.Language = Languages.English;
-               Reach.Call(form, "Translate");
+               Reach.Call(form, "miEnglish_Click", null, System.EventArgs.Empty);
                Assert.Equal("New", create.Text);
                Assert.Equal("Delete (Del)", remove.ToolTipText);
                Assert.Equal("Page lower than before", filter.Items[3]);
+               Assert.StartsWith("Builds", about.Text);
             }
          }
          finally

@@ -39,6 +39,33 @@ namespace DjvuBookmarker.Tests
       }
 
       [Fact]
+      public void ClipboardImportCleansTheTextAndBuildsTheOutline()
+      {
+         using (MainForm form = new MainForm())
+         {
+            Clipboard.SetText("Intro\t\t  1" + Environment.NewLine + "Part  Two   5");
+            Reach.Call(form, "ImportClipboard", true);
+            Assert.Equal(new[] { "Intro 1", "Part Two 5" }, Reach.Field<RichTextBox>(form, "tbClipboard").Lines);
+            Assert.Equal(new[] { "Intro 1", "Part Two 5" },
+               Reach.Field<TreeModel>(form, "_model").Nodes.Cast<MyNode>().Select(n => n.Text + " " + n.DjvuPage));
+            Assert.Equal(ViewStatus.Tree, Reach.Field<ViewStatus>(form, "_viewStatus"));
+         }
+      }
+
+      [Fact]
+      public void NewGivesAnEmptyTextView()
+      {
+         using (MainForm form = new MainForm())
+         {
+            RichTextBox text = Reach.Field<RichTextBox>(form, "tbClipboard");
+            text.Text = "Old 1";
+            Reach.Call(form, "CreateNew");
+            Assert.Equal("", text.Text);
+            Assert.Equal(ViewStatus.Text, Reach.Field<ViewStatus>(form, "_viewStatus"));
+         }
+      }
+
+      [Fact]
       public void PageNumberIsTheDigitRunAtTheEnd()
       {
          Assert.Equal("", TextEditor.GetPageNumber("Part 2."));
