@@ -509,7 +509,7 @@ namespace DjvuBookmarker
                             selectedNodes.Add(node);
                     }
                     else if(_shift)
-                        for (int i = 0; i < (maxLevelParent.Tag as Node).Nodes.IndexOf(_tree.SelectedNode.Tag as Node); i++)
+                        for (int i = 0; i <= (maxLevelParent.Tag as Node).Nodes.IndexOf(_tree.SelectedNode.Tag as Node); i++)
                             selectedNodes.Add((maxLevelParent.Tag as Node).Nodes[i]);
                     else if (_control)
                         for (int i = (maxLevelParent.Tag as Node).Nodes.IndexOf(_tree.SelectedNode.Tag as Node); i < (maxLevelParent.Tag as Node).Nodes.Count; i++)

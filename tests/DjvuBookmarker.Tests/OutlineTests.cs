@@ -99,6 +99,16 @@ namespace DjvuBookmarker.Tests
       }
 
       [Fact]
+      public void ShiftOutdentTakesTheSiblingsUpToTheSelected()
+      {
+         Load("G:1", "\tH:2", "\tI:3", "\tJ:4");
+         Select("I");
+         _structure.SetModifiers(true, false);
+         _structure.ShiftLeft();
+         Assert.Equal("G#0:1 H#1:2 I#2:3{J#3:4}", Outline);
+      }
+
+      [Fact]
       public void InsertsKeepIdsInDisplayOrder()
       {
          Load("A:1", "\ta1:2", "B:5");
