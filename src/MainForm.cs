@@ -1467,6 +1467,7 @@ namespace DjvuBookmarker
          _djvuPagesCount = Convert.ToInt32(Console.GetDjvuPagesCount(_djvuFileName));
          lblDjvuPagesCount.Text = "/ " + _djvuPagesCount.ToString();
          _structure.UpdateControls();
+         _shouldPictureUpdate = true;
          ShowPicture();
       }
 
@@ -1502,8 +1503,9 @@ namespace DjvuBookmarker
 
       /// <summary>
       /// Redraws only when the page differs from _oldPage or _shouldPictureUpdate forces it, as
-      /// after the splitter, smoothing or preview toggle. A page outside 1.._djvuPagesCount shows
-      /// lblImagebox instead. If GetTifPage returns "", the previous image stays.
+      /// after a new file, the splitter, smoothing or preview toggle. A page outside
+      /// 1.._djvuPagesCount shows lblImagebox instead. If GetTifPage returns "", the previous image
+      /// stays.
       /// </summary>
       private void ShowPicture()
       {
