@@ -52,6 +52,10 @@ namespace DjvuBookmarker
          InitializeComponent();
          // Mono sizes a ToolStripTextBox to its text, whatever its Size.
          tbDjvuPageNumber.TextBox.MinimumSize = new Size(50, 0);
+         // Mono takes Alt with an arrow in a text box as a move between controls.
+         PreviewKeyDownEventHandler altArrows = (sender, e) => e.IsInputKey |= e.Alt && (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down);
+         tbClipboard.PreviewKeyDown += altArrows;
+         tbReport.PreviewKeyDown += altArrows;
          _locale = new Locale();
          _resources = new System.ComponentModel.ComponentResourceManager(this.GetType());
          // cbErrorsFilterSelectedIndex starts at 0, so this first selection does not trigger a
