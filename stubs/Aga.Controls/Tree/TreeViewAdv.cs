@@ -345,12 +345,13 @@ namespace Aga.Controls.Tree
         }
 
         /// <summary>
-        /// Arrow keys select one node; mouse clicks are taken in OnNodeMouseClick.
+        /// Arrow keys select one node; mouse clicks are taken in OnNodeMouseClick. A WinForms node
+        /// left from a model change not yet rebuilt is never taken.
         /// </summary>
         protected override void OnAfterSelect(TreeViewEventArgs e)
         {
             base.OnAfterSelect(e);
-            if (_syncing || _commandKey || e.Node == null)
+            if (_syncing || _commandKey || e.Node == null || ((Node)((TreeNodeAdv)e.Node.Tag).Tag).GetRoot() != _model.Root)
                 return;
             if (e.Action == TreeViewAction.ByMouse)
                 SyncNativeSelection();
