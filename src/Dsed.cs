@@ -13,16 +13,22 @@ namespace DjvuBookmarker
 #region Save
         public static void SaveFile(string fileName, TreeModel model, Aga.Controls.Tree.TreeViewAdv tree)
         {
-            StreamWriter sw = new StreamWriter(fileName);
-            sw.WriteLine(@"(bookmarks");
+            using (StreamWriter sw = new StreamWriter(fileName))
+            {
+                sw.WriteLine(@"(bookmarks");
 
-            for (int i = 0; i < model.Nodes.Count - 1; i++)
-                WriteNode((MyNode)model.Nodes[i], sw, tree, 1, " ");
-            // The last top-level node gets level 2, so its final leaf also closes the "(bookmarks"
-            // form. An empty model throws here.
-            WriteNode((MyNode)model.Nodes[model.Nodes.Count - 1], sw, tree, 2, " ");
+                for (int i = 0; i < model.Nodes.Count - 1; i++)
+                    WriteNode((MyNode)model.Nodes[i], sw, tree, 1, " ");
+                // The last top-level node gets level 2, so its final leaf also closes the
+                // "(bookmarks" form. An empty model closes it alone, which leaves the document
+                // without an outline.
+                if (model.Nodes.Count > 0)
+                    WriteNode((MyNode)model.Nodes[model.Nodes.Count - 1], sw, tree, 2, " ");
+                else
+                    sw.WriteLine(")");
 
-            sw.Close();
+                sw.Close();
+            }
         }
 
         private static string GetOctValue(byte b)
@@ -44,8 +50,9 @@ namespace DjvuBookmarker
             foreach (byte b in utf8Bytes)
                 if (b < 128)
                 {
-                    // Quotes are escaped so they do not end the title string early.
-                    if (b == '"')
+                    // Quotes and backslashes are escaped so they do not end the title string
+                    // early or read as an escape.
+                    if (b == '"' || b == '\\')
                         builder.Append("\\");
                     builder.Append((char)b);
                 }
@@ -98,7 +105,11 @@ namespace DjvuBookmarker
                         i += 4;
                     }
                     else
-                        ++i;
+                    {
+                        // An escaped character, such as \" or \\, is kept as it is.
+                        bytes.Add((byte)s[i + 1]);
+                        i += 2;
+                    }
                 }
             string t = utf8.GetString(bytes.ToArray());
             string u = t.Trim(new char[] { ' ' });
@@ -111,18 +122,21 @@ namespace DjvuBookmarker
         public static bool OpenFile(string fileName, TreeModel model)
         {
             bool openOk = false;
-            StreamReader sr = new StreamReader(fileName);
             List<string> info = new List<string>();
-            // Skips the "(bookmarks" header line.
-            sr.ReadLine();
-            while (!sr.EndOfStream)
+            using (StreamReader sr = new StreamReader(fileName))
             {
-                info.Add(DecodeUtf8(sr.ReadLine()));
-                // Entries come in line pairs: the title line, then the page line with its closers.
-                info.Add(sr.ReadLine());                
-            }
+                // Skips the "(bookmarks" header line.
+                sr.ReadLine();
+                while (!sr.EndOfStream)
+                {
+                    info.Add(DecodeUtf8(sr.ReadLine()));
+                    // Entries come in line pairs: the title line, then the page line with its
+                    // closers.
+                    info.Add(sr.ReadLine());
+                }
 
-            sr.Close();
+                sr.Close();
+            }
             model.Nodes.Clear();
             Stack<MyNode> stack = new Stack<MyNode>();
             int i = 1, id = 0, page = 0;

@@ -66,6 +66,10 @@ namespace DjvuBookmarker.Tests
          Console.DeleteDsedFile(extracted);
          Assert.Equal("Part One 1 (Глава 1 2 (Start 2) Notes 3) End 3", Describe(model.Nodes));
          Assert.Equal("3", Console.GetDjvuPagesCount(book));
+         // An outline whose entries were all deleted takes the outline out of the document.
+         Dsed.SaveFile(dsed, new TreeModel(), null);
+         Console.EmbedDjvu(book, dsed);
+         Assert.Equal("", Console.ExtractBookmarks(book));
 
          Console.CreateTempDir();
          // The square page fits the height of a 600 x 800 pane and is centred across it.
