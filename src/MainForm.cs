@@ -997,7 +997,11 @@ namespace DjvuBookmarker
 
                if (useClipboard)
                {
+                  // The filter returns to all errors without its change handler re-checking the
+                  // old text into the cleared model.
+                  cbErrorsFilterSelectedIndex = 0;
                   cbErrorsFilter.SelectedIndex = 0;
+                  tbReport.BackColor = SystemColors.Control;
                   string str = Clipboard.GetText();
                   // Tabs become spaces and runs of spaces collapse to one, so "Intro\t\t  12"
                   // becomes "Intro 12".

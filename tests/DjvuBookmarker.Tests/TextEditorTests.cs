@@ -43,6 +43,9 @@ namespace DjvuBookmarker.Tests
       {
          using (MainForm form = new MainForm())
          {
+            // A filter other than "all errors" re-checks the text already there into a tree.
+            Reach.Field<RichTextBox>(form, "tbClipboard").Text = "Old 1\nOlder 2";
+            Reach.Field<ComboBox>(form, "cbErrorsFilter").SelectedIndex = 1;
             Clipboard.SetText("Intro\t\t  1" + Environment.NewLine + "Part  Two   5");
             Reach.Call(form, "ImportClipboard", true);
             Assert.Equal(new[] { "Intro 1", "Part Two 5" }, Reach.Field<RichTextBox>(form, "tbClipboard").Lines);
