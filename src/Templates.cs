@@ -288,8 +288,8 @@ namespace DjvuBookmarker
             if (sepPos > 0)
             {
                 // The prefix drops the character just before '#'. For "Гл #." sepPos is 3 and the
-                // prefix is "Гл".
-                hasBegin = nodeText.StartsWith(template.Substring(0, sepPos - 1).Trim(' '));
+                // prefix is "Гл". A text that ends before sepPos has no number to count.
+                hasBegin = nodeText.Length >= sepPos && nodeText.StartsWith(template.Substring(0, sepPos - 1).Trim(' '));
             }
             if (sepPos == 0 || hasBegin)
             {

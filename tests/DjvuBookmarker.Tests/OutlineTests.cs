@@ -185,6 +185,11 @@ namespace DjvuBookmarker.Tests
          Load("Chapter 1:1", "1.1 Start:2", "1.2 End:3", "1.2.1 Detail:4", "Chapter 2:5", "2.1 More:6");
          new Templates("Chapter;#.", _model);
          Assert.Equal("Chapter 1#0:1{1.1 Start#1:2 1.2 End#2:3{1.2.1 Detail#3:4}} Chapter 2#4:5{2.1 More#5:6}", Outline);
+         // A title that is only the prefix of a numbered template has no number to count.
+         _model.Nodes.Clear();
+         Load("Chapter:1", "Chapter 1. Start:2");
+         new Templates("Chapter #.", _model);
+         Assert.Equal("Chapter#0:1 Chapter 1. Start#1:2", Outline);
       }
 
       [Fact]
