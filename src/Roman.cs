@@ -19,11 +19,11 @@ namespace DjvuBookmarker
         {
             string s;
             StringBuilder sb = new StringBuilder();
-            int first = 0;
+            int first = -1;
             for (int i = 0; i < tb.Lines.Length; i++)
             {
                 s = GetRoman(tb.Lines[i]);
-                if (first == 0)
+                if (i == 0 && s != "")
                 {
                     first = i;
                 }
@@ -33,7 +33,9 @@ namespace DjvuBookmarker
                 }
                 if (s != "" && first == i)
                 {
-                    sb.Append(tb.Lines[i].Substring(0, tb.Lines[i].Length - s.Length - 1));
+                    // GetRoman trims the line, so the numeral is cut from the trimmed end.
+                    string line = tb.Lines[i].TrimEnd(' ');
+                    sb.Append(line.Substring(0, Math.Max(0, line.Length - s.Length - 1)));
                     sb.Append(GetArabic(s));
                 }
                 else sb.Append(tb.Lines[i]);

@@ -212,6 +212,13 @@ namespace DjvuBookmarker.Tests
          Assert.Equal("1994", roman.GetArabic("MCMXCIV"));
          Assert.Equal("IIX", roman.GetArabic("IIX"));
          Assert.Equal("XA", roman.GetArabic("XA"));
+         // Only a run of numerals from the first line is converted, trailing spaces aside.
+         RichTextBox text = new RichTextBox { Text = "XIV  \nPreface v\nContents\nIntro vii" };
+         roman.ToArabic(text);
+         Assert.Equal(new[] { "14", "Preface5", "Contents", "Intro vii" }, text.Lines.Take(4));
+         text.Text = "Contents\nPreface v";
+         roman.ToArabic(text);
+         Assert.Equal(new[] { "Contents", "Preface v" }, text.Lines.Take(2));
       }
    }
 }
