@@ -296,6 +296,8 @@ namespace DjvuBookmarker
         public void DeleteNode()
         {
             List<TreeNodeAdv> selectedNodes = new List<TreeNodeAdv>();
+            if (_tree.SelectedNodes.Count == 0)
+                return;
             if (MessageBox.Show(_locRM.GetString("ReallyDelete"), _locRM.GetString("DeleteItem"), MessageBoxButtons.YesNo) != DialogResult.Yes)
                 return;
             foreach (TreeNodeAdv n in _tree.SelectedNodes)
