@@ -32,6 +32,7 @@ namespace DjvuBookmarker
 
             g.DrawImage(image, 0, 0, pbWidth, pbHeight);
             g.Flush();
+            g.Dispose();
 
             // The source file is released once it is drawn; the picture box keeps only the scaled
             // copy.
@@ -42,7 +43,10 @@ namespace DjvuBookmarker
             pictureBox.Top = (panelHeight - pbHeight) / 2;
             pictureBox.Left = (panelWidth - pbWidth) / 2;
 
+            // The bitmap of the page shown before is released once it is replaced.
+            Image shown = pictureBox.Image;
             pictureBox.Image = bmp;
+            if (shown != null) shown.Dispose();
         }
     }
 
