@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Net;
+using System.Security;
 using Aga.Controls.Tree;
 
 namespace DjvuBookmarker
@@ -32,7 +34,7 @@ namespace DjvuBookmarker
             {
                 // The space before the closing quote matters, because OpenFile cuts the last two
                 // characters, space and quote, before parsing.
-                sw.WriteLine(prefix + "<li><a href=\"#" + val + " \">" + node.Text + "</a>");
+                sw.WriteLine(prefix + "<li><a href=\"#" + val + " \">" + SecurityElement.Escape(node.Text) + "</a>");
                 sw.WriteLine(prefix + "  <ul>");
                 foreach (MyNode n in node.Nodes)
                     WriteNode(n, sw, tree, prefix + "    ");
@@ -40,7 +42,7 @@ namespace DjvuBookmarker
                 sw.WriteLine(prefix + "</li>");
             }
             else
-                sw.WriteLine(prefix + "<li><a href=\"# " + val + " \">" + node.Text + "</a></li>");
+                sw.WriteLine(prefix + "<li><a href=\"# " + val + " \">" + SecurityElement.Escape(node.Text) + "</a></li>");
         }
 
         /// <summary>
@@ -104,7 +106,7 @@ namespace DjvuBookmarker
 
                     // The link text is the next piece. i moves forward so that piece is not looked
                     // at as a tag.
-                    newNode = new MyNode(stringNodes[i = i + 1].Replace("</a", "").Trim(charsToTrim));
+                    newNode = new MyNode(WebUtility.HtmlDecode(stringNodes[i = i + 1].Replace("</a", "").Trim(charsToTrim)));
                     // Ids follow the order in the file, which matches the display order the
                     // editing methods rely on.
                     newNode.Id = j++;
