@@ -1093,10 +1093,8 @@ namespace DjvuBookmarker
          for (int i = 0; i < tbClipboard.Lines.Length; i++)
          {
             pageline = tbClipboard.Lines[i];
-            string str = pageline;
-            char[] chArray1 = new char[] { ' ' };
-            withChapterName = str.TrimEnd(chArray1);
-            if (!(withChapterName == ""))
+            withChapterName = pageline.TrimEnd(' ');
+            if (withChapterName != "")
             {
                pageNumber = TextEditor.GetPageNumber(withChapterName);
                if (pageNumber == "")
@@ -1335,7 +1333,7 @@ namespace DjvuBookmarker
          bool result = e.Handled;
          if (e.Control)
          {
-            if (e.KeyValue == 187 || e.KeyValue == (int)Keys.D1 || e.KeyValue == (int)Keys.D2 ||
+            if (e.KeyValue == (int)Keys.Oemplus || e.KeyValue == (int)Keys.D1 || e.KeyValue == (int)Keys.D2 ||
                 e.KeyValue == (int)Keys.D5 || e.KeyValue == (int)Keys.E || e.KeyValue == (int)Keys.H ||
                 e.KeyValue == (int)Keys.R || e.KeyCode == Keys.Tab)
             {
@@ -1372,13 +1370,13 @@ namespace DjvuBookmarker
 
          if (e.Control)
          {
-            switch ((int)e.KeyCode)
+            switch (e.KeyCode)
             {
-               case (int)Keys.Oemplus:
+               case Keys.Oemplus:
                   _textEditor.SetPageNumber();
                   e.Handled = true;
                   break;
-               case (int)Keys.V:
+               case Keys.V:
                   if (Clipboard.ContainsText(TextDataFormat.Text))
                   {
                      // Pastes as plain text, dropping any formatting from the clipboard.
@@ -1533,8 +1531,7 @@ namespace DjvuBookmarker
                   {
                      if (page != Convert.ToInt32(_oldPage) || _shouldPictureUpdate)
                      {
-                        string fileTiff = "";
-                        fileTiff = Console.GetTifPage(_djvuFileName, page);
+                        string fileTiff = Console.GetTifPage(_djvuFileName, page);
                         if (fileTiff != "")
                         {
                            Picture.Show(container.Panel2.Height, container.Panel2.Width, fileTiff, pictureBox1, chSmoothed.Checked);
