@@ -111,12 +111,9 @@ namespace DjvuBookmarker
                         i += 2;
                     }
                 }
-            string t = utf8.GetString(bytes.ToArray());
-            string u = t.Trim(new char[] { ' ' });
+            string line = utf8.GetString(bytes.ToArray()).Trim(' ');
             // Drops the leading (" and the closing quote of a line like ("Title ".
-            string v = u.Substring(2, u.Length - 3);
-            string w = v.Trim(new char[] { ' ' });
-            return w;
+            return line.Substring(2, line.Length - 3).Trim(' ');
         }
 
         public static bool OpenFile(string fileName, TreeModel model)
@@ -141,8 +138,7 @@ namespace DjvuBookmarker
             Stack<MyNode> stack = new Stack<MyNode>();
             int i = 1, id = 0, page = 0;
             string s;
-            MyNode curNode = new MyNode("");
-            MyNode lastNode = new MyNode("");
+            MyNode curNode;
             for (; i < info.Count; i += 2)
             {
                 s = info[i];
@@ -166,7 +162,7 @@ namespace DjvuBookmarker
                     for (int j = 0; j < ss.Length - 2; ++j)
                         if (stack.Count > 0)
                         {
-                            lastNode = stack.Pop();
+                            stack.Pop();
                         }
                 }
                 else
