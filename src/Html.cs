@@ -51,21 +51,21 @@ namespace DjvuBookmarker
         /// </summary>
         public static bool OpenFile(string fileName, TreeModel model)
         {
-            StreamReader sw;
+            StreamReader sr;
             bool Correct = false;
 
-            sw = new StreamReader(fileName);
+            sr = new StreamReader(fileName);
             char[] charsToTrim = { ' ', '\t' };
-            char[] charsToSlashIt = { '#' };
-            char[] charsToConcat = { '>' };
+            char[] charsToSplitLink = { '#' };
+            char[] charsToSplitLines = { '>' };
             List<string> stringNodes = new List<string>();
             
             string[] sp;
             string trim;
 
-            while (!sw.EndOfStream)
+            while (!sr.EndOfStream)
             {
-                sp = sw.ReadLine().Split(charsToConcat);
+                sp = sr.ReadLine().Split(charsToSplitLines);
                 
                 foreach (String st in sp)
                 {
@@ -74,11 +74,11 @@ namespace DjvuBookmarker
                         stringNodes.Add(trim);
                 }
             }
-            sw.Close();
+            sr.Close();
             
             model.Nodes.Clear();
             Stack<MyNode> nodes = new Stack<MyNode>();
-            string str; int j=0;
+            string str; int id=0;
             int pg=0;
             MyNode newNode = new MyNode("");
             
@@ -95,7 +95,7 @@ namespace DjvuBookmarker
                         nodes.Pop();
                 if (str.StartsWith("<a"))
                 {
-                    string[] a = str.Split(charsToSlashIt);
+                    string[] a = str.Split(charsToSplitLink);
                     string pageNumberString = a[a.Length - 1];
                     // Removes the closing quote and the space before it, which SaveFile always
                     // writes. A number with no digits makes Convert.ToInt32 throw.
@@ -109,7 +109,7 @@ namespace DjvuBookmarker
                     newNode = new MyNode(WebUtility.HtmlDecode(stringNodes[i = i + 1].Replace("</a", "").Trim(charsToTrim)));
                     // Ids follow the order in the file, which matches the display order the
                     // editing methods rely on.
-                    newNode.Id = j++;
+                    newNode.Id = id++;
                     newNode.DjvuPage = pg;
                     if (nodes.Count == 1)
                         model.Nodes.Add(newNode);
