@@ -119,15 +119,15 @@ namespace DjvuBookmarker
         public string GetRoman(string s)
         {
             s = s.Trim(' ').ToUpper();
-            string tmp = ""; //roman
+            string roman = "";
             for (int i = s.Length - 1; i >= 0; i--)
             {
                 if (Char.IsSeparator(s[i]) || Char.IsPunctuation(s[i]) || !IsRoman(s[i]))
                     break;
                 else
-                    tmp = s[i] + tmp;
+                    roman = s[i] + roman;
             }
-            return tmp;
+            return roman;
         }
     }
 }

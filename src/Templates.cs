@@ -42,22 +42,22 @@ namespace DjvuBookmarker
             // ';' separates levels and ',' separates alternatives within a level, so "Глава;#.#,§"
             // gives level 0 "Глава" and level 1 "#.#" and "§". The level is the group's zero-based
             // position.
-            string[] temp = template.Split(';');
+            string[] levels = template.Split(';');
 
             // Takes a snapshot of the model's top-level nodes before any reparenting, so PushNodes
             // walks the flat list in its original order.
             RecreateNodes();
 
             _templates = new List<Template>();
-            for (int i = 0; i < temp.Length; i++)
+            for (int i = 0; i < levels.Length; i++)
             {
-                foreach (string s in temp[i].Split(','))
+                foreach (string s in levels[i].Split(','))
                 {
                     _templates.Add(new Template(s.Trim(' '), i));
                 }
             }
             // Every ';' group counts as a level, even one whose templates fail the syntax check.
-            _levelCount = temp.Length;
+            _levelCount = levels.Length;
             // PushNodes needs every digital template to have a character after '#', because
             // GetNumberCount reads it as the separator.
             if (CheckTemplatesSyntax()) PushNodes();
