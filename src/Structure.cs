@@ -270,10 +270,10 @@ namespace DjvuBookmarker
         private void DeleteNode(TreeNodeAdv deletedNode)
         {
             int firstId = 0;
-            MyNode Node = deletedNode.Tag as MyNode;
-            int lastId = Node.Id;
-            if (Node.Nodes.Count > 0)
-                firstId = GetLastChildNode(Node).Id + 1;
+            MyNode node = deletedNode.Tag as MyNode;
+            int lastId = node.Id;
+            if (node.Nodes.Count > 0)
+                firstId = GetLastChildNode(node).Id + 1;
             else
                 firstId = lastId + 1;
 
@@ -286,7 +286,7 @@ namespace DjvuBookmarker
             if (listParent.Index == -1) //If this is a child of root node
                 _model.Nodes.RemoveAt(deletedNode.Index);
             else
-                (listParent.Tag as Aga.Controls.Tree.Node).Nodes.RemoveAt(deletedNode.Index);
+                (listParent.Tag as Node).Nodes.RemoveAt(deletedNode.Index);
         }
         /// <summary>
         /// Nodes are copied first because deleting changes SelectedNodes while it is being read.
@@ -557,7 +557,7 @@ namespace DjvuBookmarker
                     if (maxLevelParent.Parent.Index == -1)
                         _model.Nodes.Insert(topIndex, children[childIndex]);// номер верхнего 
                     else
-                        (maxLevelParent.Parent.Tag as Node).Nodes.Insert(topIndex, children[childIndex]); ;
+                        (maxLevelParent.Parent.Tag as Node).Nodes.Insert(topIndex, children[childIndex]);
                 }
                 //оставшиеся дети левее
                 for (int j = curChInd; j < children.Count; j++)
