@@ -125,7 +125,7 @@ namespace DjvuBookmarker
             
             foreach (FieldInfo field in fields)
             {
-                object f = (object)field.GetValue(control);
+                object f = field.GetValue(control);
                 PropertyInfo prop = field.FieldType.GetProperty("Text");
 
 
