@@ -594,14 +594,14 @@ namespace DjvuBookmarker
         /// rebuilt. The entry takes on the expanded state it had before, and leaf entries are
         /// always expanded.
         /// </summary>
-        private void SelectNode(TreeNodeAdv selected, bool isShiftRight)
+        private void SelectNode(TreeNodeAdv selected, bool expandParent)
         {
 
             foreach (TreeNodeAdv node in _tree.AllNodes)
             {
                 if ((node.Tag as MyNode).Id == (selected.Tag as MyNode).Id)
                 {
-                    if (isShiftRight && node.Parent != null)
+                    if (expandParent && node.Parent != null)
                         node.Parent.Expand();
                     node.IsSelected = true;
                     if (selected.IsExpanded)
